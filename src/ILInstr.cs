@@ -2,7 +2,6 @@
 
 namespace ProviderImplementation.ProvidedTypes.AssemblyReader
 {
-    using System;
     using System.Collections;
     using Microsoft.FSharp.Collections;
     using Microsoft.FSharp.Core;

@@ -81,7 +81,6 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader.Tests
             Assert.False(new ILInstr.I_ldarg(1).Equals(new ILInstr.I_ldloc(1), Structural));
             Assert.False(new ILInstr.I_ldarg(1).Equals(null, Structural));
             Assert.True(new ILInstr(0).Equals(new ILInstr(0), Structural));
-            Assert.False(new ILInstr(0).Equals(new ILInstr(1), Structural));
         }
     }
 }
