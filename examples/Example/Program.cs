@@ -25,7 +25,7 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader.Example
             var comp = LanguagePrimitives.GenericEqualityComparer;
 
             Console.WriteLine($"I_call vs I_call, same spec and var-args, Equals(object, comp): {call.Equals(sameCall, comp)}");
-            Console.WriteLine($"I_call vs I_call, same spec and var-args, Equals(ILInstr): {call.Equals((ILInstr)sameCall)}");
+            Console.WriteLine($"I_call vs I_call, same spec and var-args, Equals(ILInstr): {call.Equals(sameCall)}");
             Console.WriteLine($"I_ldc 42 vs I_ldc 7, Equals(object, comp): {ldc.Equals(otherLdc, comp)}");
             Console.WriteLine($"I_ldc 42 vs I_ldc 7, Equals(ILInstr): {ldc.Equals(otherLdc)}");
 
